@@ -269,8 +269,8 @@ namespace UnityEngine
                 if (b.started && b.gameObject.activeInHierarchy && !b.destroyed) b.Call(method);
         }
 
-        /// <summary>Runs one frame of FrameSeconds.</summary>
-        public static void Step()
+        /// <summary>Runs one frame of FrameSeconds; true when it ended by loading a scene.</summary>
+        public static bool Step()
         {
             Time.deltaTime = (float)(FrameSeconds * Time.timeScale);
             now += Time.deltaTime;
@@ -297,11 +297,10 @@ namespace UnityEngine
                 doomed.Remove(d);
                 Kill(d.g);
             }
-            if (next is int scene)
-            {
-                next = null;
-                Load(scene);
-            }
+            if (!(next is int scene)) return false;
+            next = null;
+            Load(scene);
+            return true;
         }
 
         static void Kill(GameObject g)
