@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -27,7 +29,23 @@ public abstract class SceneTest
         foreach (var c in commands) Program.Run(c);
     }
 
-    protected static GameObject Obj(string name) => Program.Find(name);
+    /// <summary>What the game writes (ads, sounds, pages, prints) while the commands run.</summary>
+    protected static string Output(params string[] commands) => Output(() => Run(commands));
 
+    protected static string Output(Action act)
+    {
+        var writer = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(writer);
+        try { act(); }
+        finally { Console.SetOut(console); }
+        return writer.ToString();
+    }
+
+    protected static string Scene => Application.loadedLevelName;
+    protected static GameObject Obj(string name) => Program.Find(name);
+    protected static bool Active(string name) => Obj(name).activeInHierarchy;
     protected static T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
+    protected static string TextOf(string name) => Get<Text>(name).text;
+    protected static int Count(string name) => Engine.Objects.Count(g => g.name == name);
 }
