@@ -266,7 +266,7 @@ namespace UnityEngine
         static void Each(string method)
         {
             foreach (var b in Behaviours())
-                if (b.started && b.gameObject.activeInHierarchy && !b.destroyed) b.Call(method);
+                if (b.started && b.gameObject.activeInHierarchy) b.Call(method);
         }
 
         /// <summary>Runs one frame of FrameSeconds; true when it ended by loading a scene.</summary>
@@ -283,13 +283,13 @@ namespace UnityEngine
             }
             if (Time.timeScale > 0) Each("FixedUpdate");
             Each("Update");
-            foreach (var t in timers.ToList().Where(t => Due(t.at) && timers.Contains(t)))
+            foreach (var t in timers.ToList().Where(t => Due(t.at)))
             {
                 if (t.every > 0) t.at += t.every;
                 else timers.Remove(t);
                 t.behaviour.Call(t.method);
             }
-            foreach (var r in routines.ToList().Where(r => Due(r.wake) && routines.Contains(r)))
+            foreach (var r in routines.ToList().Where(r => Due(r.wake)))
                 r.Step();
             Each("LateUpdate");
             foreach (var d in doomed.ToList().Where(d => Due(d.at)))
