@@ -210,6 +210,7 @@ public class GameHud : MonoBehaviour
         if (MissionFailPanel.activeInHierarchy == false && MissionCompletePanel.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false)
         {
             //to running time....
+            CancelInvoke("mediation"); CancelInvoke("timeStop");
             Time.timeScale = 1;
             //assigning variable....
             IsPaused = false;

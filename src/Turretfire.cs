@@ -69,7 +69,7 @@ public class Turretfire : MonoBehaviour
 				{//if target is withing fire cone
 					// Cooldown: with delay 2 and a last shot at t=10, firing resumes only once
 					// Time.time reaches 12.
-					if( weapon && t + delay > Time.time )
+					if( !weapon || t + delay > Time.time )
 					{
 						return;
 					}

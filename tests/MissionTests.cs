@@ -58,6 +58,8 @@ public class MissionTests : SceneTest
         Run("key Escape");
         Assert.Equal(1, Time.timeScale);
         Assert.True(Active("TopBar") && !Active("PauseMenu"));
+        Run("key Escape", "click GUI unpause", "wait 0.5");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

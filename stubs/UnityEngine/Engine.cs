@@ -163,6 +163,9 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.timers.Add(new Engine.Timer { behaviour = this, method = methodName, at = Engine.now + time, every = repeatRate });
 
+        public void CancelInvoke(string methodName) =>
+            Engine.timers.RemoveAll(t => t.behaviour == this && t.method == methodName);
+
         public void StartCoroutine(IEnumerator routine)
         {
             var r = new Engine.Routine { behaviour = this, steps = routine };
