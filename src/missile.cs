@@ -36,23 +36,23 @@ public class missile : MonoBehaviour {
 		// A direct hit on a cube removes only that cube.
 		if (col.gameObject.tag == "cub") 
 		{
-			ContactPoint cont = col.contacts [0];
-			GameObject exo = (GameObject)Instantiate (maxExplosion, cont.point, transform.rotation);
+			ContactPoint contact = col.contacts [0];
+			GameObject explosion = Instantiate (maxExplosion, contact.point, transform.rotation);
 			
 			Destroy (col.gameObject);
 			Destroy (gameObject);
-			Destroy (exo, 1);
+			Destroy (explosion, 1);
 		} 
 		else 
 		{
 			// Hits on objects tagged arms are ignored and the missile keeps flying.
 			if (col.gameObject.tag == "arms") {
 			} else {
-				ContactPoint cont = col.contacts [0];
-				GameObject exo = (GameObject)Instantiate (maxExplosion, cont.point, transform.rotation);
+				ContactPoint contact = col.contacts [0];
+				GameObject explosion = Instantiate (maxExplosion, contact.point, transform.rotation);
 				for (int i=0; i<cubes.Length; i++) {
 					if (cubes [i] != null) {
-						float distance = Vector3.Distance (cubes [i].transform.position, cont.point);
+						float distance = Vector3.Distance (cubes [i].transform.position, contact.point);
 						// Cubes within 20 units of impact are destroyed after 0.45 seconds.
 						if (distance < 20) {
 							Destroy (cubes [i], 0.45f);
@@ -60,7 +60,7 @@ public class missile : MonoBehaviour {
 					}
 				}
 
-				Destroy (exo, 1);
+				Destroy (explosion, 1);
 				Destroy (gameObject);
 			}
 		}
@@ -69,9 +69,9 @@ public class missile : MonoBehaviour {
 
 	void FinalExplosion ()
 	{
-			GameObject exo = (GameObject)Instantiate (maxExplosion, transform.position, transform.rotation);
+			GameObject explosion = Instantiate (maxExplosion, transform.position, transform.rotation);
 			
-			Destroy (exo, 1);
+			Destroy (explosion, 1);
 		
 
 
