@@ -11,20 +11,20 @@ public class GameHud : MonoBehaviour
     public static bool IsPaused;//pause value
     public GameObject PauseMenu;
     public GameObject TopBar;
-    bool flag;
+    bool failHandled;
     public static bool MFail, MComp;
     public WeaponLauncher GuidedMissile;
     public GameObject GMissileBundle;
     public GameObject BoostBundle;
     public int guidedMissileNum = 0;
     private float t;
-    private bool chk = false;
+    private bool failScheduled = false;
 	public GameObject CrosshairObject;
 	public GameObject Player;
 	public Image PlayerHealth;
 	public Text PlayerHealthTex;
-	private float Php;
-	private float PhpTemp;
+	private float playerHp;
+	private float startHp;
 
     void Awake()
     {
@@ -55,9 +55,9 @@ public class GameHud : MonoBehaviour
         }
 		// Starting HP is the full-bar reference. For example, 75 HP out of 100 gives a scale of
 		// 0.75 and "75%". A starting HP of 0 would divide by zero.
-		PhpTemp=Player.GetComponent<DamageManager>().HP;
-		Php=PhpTemp;
-		print (PhpTemp);
+		startHp=Player.GetComponent<DamageManager>().HP;
+		playerHp=startHp;
+		print (startHp);
         AdsManager.Instance.hideBanner();
     }
 
@@ -65,9 +65,9 @@ public class GameHud : MonoBehaviour
     void Update()
     {
 		if (Player) {
-			Php=Player.GetComponent<DamageManager>().HP;
-			PlayerHealth.rectTransform.localScale=new Vector3(Php/PhpTemp,PlayerHealth.rectTransform.localScale.y,PlayerHealth.rectTransform.localScale.z);
-			PlayerHealthTex.text=(Mathf.RoundToInt(Php/PhpTemp * 100)).ToString()+"%";
+			playerHp=Player.GetComponent<DamageManager>().HP;
+			PlayerHealth.rectTransform.localScale=new Vector3(playerHp/startHp,PlayerHealth.rectTransform.localScale.y,PlayerHealth.rectTransform.localScale.z);
+			PlayerHealthTex.text=(Mathf.RoundToInt(playerHp/startHp * 100)).ToString()+"%";
 		}
 		else {
 			PlayerHealth.rectTransform.localScale=new Vector3(0,PlayerHealth.rectTransform.localScale.y,PlayerHealth.rectTransform.localScale.z);
@@ -78,34 +78,34 @@ public class GameHud : MonoBehaviour
         if (Application.loadedLevelName != "GamePlay2n")
         {
             if (GameObject.FindGameObjectWithTag("Player") == null
-                && MissionCompletePanel.activeInHierarchy == false && flag == false && GMissileBundle.activeInHierarchy == false && IsPaused == false)
+                && MissionCompletePanel.activeInHierarchy == false && failHandled == false && GMissileBundle.activeInHierarchy == false && IsPaused == false)
             {
                 MFail = true;
                 TopBar.SetActive(false);
-                // flag stops this block from running again. chk makes sure MFsound is scheduled
-                // only once.
-                if (chk == false)
+                // failHandled stops this block from running again. failScheduled makes sure
+                // missionFailed is scheduled only once.
+                if (failScheduled == false)
                 {
-                    Invoke("MFsound", 3.1f);
-                    chk = true;
+                    Invoke("missionFailed", 3.1f);
+                    failScheduled = true;
                 }
-                flag = true;
+                failHandled = true;
             }
         }
         else
         {
             if (GameObject.FindGameObjectWithTag("Player") == null || GameObject.FindGameObjectWithTag("base") == null)
             {
-				if(MissionCompletePanel.activeInHierarchy == false && flag == false && GMissileBundle.activeInHierarchy == false && IsPaused == false)
+				if(MissionCompletePanel.activeInHierarchy == false && failHandled == false && GMissileBundle.activeInHierarchy == false && IsPaused == false)
 	            {
 	                MFail = true;
 	                TopBar.SetActive(false);
-	                if (chk == false)
+	                if (failScheduled == false)
 	                {
-	                    Invoke("MFsound", 3.1f);
-	                    chk = true;
+	                    Invoke("missionFailed", 3.1f);
+	                    failScheduled = true;
 	                }
-	                flag = true;
+	                failHandled = true;
 	            }
             }
         }
@@ -120,10 +120,10 @@ public class GameHud : MonoBehaviour
             {
                 gameObject.GetComponent<Booster>().HideBoosterBundle();
             }
-            else if (IsPaused == true && Pchk == true)
+            else if (IsPaused == true && timeStopped == true)
             {
                 unpause();
-                Pchk = false;
+                timeStopped = false;
             }
             else if (IsPaused == false)
             {
@@ -131,8 +131,8 @@ public class GameHud : MonoBehaviour
             }
         }
     }
-    bool Pchk = false;
-    void MFsound()
+    bool timeStopped = false;
+    void missionFailed()
     {
         print("Failed...............");
         if (PlayerPrefs.GetInt("ads") == 0)
@@ -203,7 +203,7 @@ public class GameHud : MonoBehaviour
     void timeStop()
     {
         Time.timeScale = 0;
-        Pchk = true;
+        timeStopped = true;
     }
     public void unpause()
     {
@@ -230,10 +230,10 @@ public class GameHud : MonoBehaviour
         MComp = true;
         TopBar.SetActive(false);
         MissionCompletePanel.SetActive(true);
-        // After 0.7 s dialg shows the banner and stops time.
-        Invoke("dialg", 0.7f);
+        // After 0.7 s showCompleteDialog shows the banner and stops time.
+        Invoke("showCompleteDialog", 0.7f);
     }
-    void dialg()
+    void showCompleteDialog()
     {
         print("complete...............");
         // This check reads the "remove_ads" key, while the fail and pause paths read "ads".
