@@ -5,7 +5,7 @@ public class StoreController1 : MonoBehaviour
 {
 	public GameObject[] helis ;
 
-	int i;
+	int heliIndex;
 	bool chk;
 	public Text dollartext;
 	public GameObject play ;
@@ -66,8 +66,8 @@ public class StoreController1 : MonoBehaviour
 		}
 		Screen.sleepTimeout = SleepTimeout.NeverSleep ;
 		// The saved index has to be valid for helis. Only this entry is switched on here.
-		i = PlayerPrefs.GetInt("helinum",0);
-		helis[i].SetActive(true);
+		heliIndex = PlayerPrefs.GetInt("helinum",0);
+		helis[heliIndex].SetActive(true);
 	
         helicheker ();
 	
@@ -99,11 +99,11 @@ public class StoreController1 : MonoBehaviour
 		
 
 		// Stepping past the last aircraft wraps to index 0.
-		if (i < (helis.Length - 1)) {
-			next2 ();
+		if (heliIndex < (helis.Length - 1)) {
+			selectNextHeli ();
 		} else {
 		
-			next3 ();
+			selectFirstHeli ();
 		
 			
 		}
@@ -112,26 +112,26 @@ public class StoreController1 : MonoBehaviour
 		
 	}
 
-	void next2 ()
+	void selectNextHeli ()
 	{
-		helis [i].SetActive (false);
-		i = i + 1;
+		helis [heliIndex].SetActive (false);
+		heliIndex = heliIndex + 1;
 			// The selection is saved at every step so it outlasts the scene change in Play.
-			PlayerPrefs.SetInt ("helinum", i);
+			PlayerPrefs.SetInt ("helinum", heliIndex);
 		
-		helis [i].SetActive (true);
+		helis [heliIndex].SetActive (true);
 	
 			chk = false;
 
 		
 	}
 
-	void next3 ()
+	void selectFirstHeli ()
 	{
-		helis [i].SetActive (false);
-		i = 0;
-		PlayerPrefs.SetInt ("helinum", i);
-		helis [i].SetActive (true);
+		helis [heliIndex].SetActive (false);
+		heliIndex = 0;
+		PlayerPrefs.SetInt ("helinum", heliIndex);
+		helis [heliIndex].SetActive (true);
 		chk = false;
 
 	}
@@ -140,10 +140,10 @@ public class StoreController1 : MonoBehaviour
 	{
 
 		// Stepping back from index 0 wraps to the last aircraft.
-		if (i > 0) {
-			previous2 ();
+		if (heliIndex > 0) {
+			selectPreviousHeli ();
 		} else {
-			previous3 ();
+			selectLastHeli ();
 		}
 
 		
@@ -155,23 +155,23 @@ public class StoreController1 : MonoBehaviour
 		
 	}
 
-	void previous2 ()
+	void selectPreviousHeli ()
 	{
-		helis [i].SetActive (false);
-		i = i - 1;
-		PlayerPrefs.SetInt ("helinum", i);
-		helis [i].SetActive (true);
+		helis [heliIndex].SetActive (false);
+		heliIndex = heliIndex - 1;
+		PlayerPrefs.SetInt ("helinum", heliIndex);
+		helis [heliIndex].SetActive (true);
 		chk = false;
 
 
 	}
 
-	void previous3 ()
+	void selectLastHeli ()
 	{
-		helis [i].SetActive (false);
-		i = helis.Length - 1;
-		PlayerPrefs.SetInt ("helinum", i);
-		helis [i].SetActive (true);
+		helis [heliIndex].SetActive (false);
+		heliIndex = helis.Length - 1;
+		PlayerPrefs.SetInt ("helinum", heliIndex);
+		helis [heliIndex].SetActive (true);
 			
 			chk = false;
 			
@@ -185,7 +185,7 @@ public class StoreController1 : MonoBehaviour
         dollartext.text = "$" + PlayerPrefs.GetInt("cash", 0).ToString();
 
         // Index 0 needs no unlock, so it shows no price and is always playable.
-        if (i==0)
+        if (heliIndex==0)
         {
             jetPrice.text = string.Empty;
             play.SetActive(true);
@@ -197,7 +197,7 @@ public class StoreController1 : MonoBehaviour
             Sheild.rectTransform.localScale = new Vector3(0.30f, Speed.rectTransform.localScale.y, Speed.rectTransform.localScale.z);
             Missiles.rectTransform.localScale = new Vector3(0.40f, Speed.rectTransform.localScale.y, Speed.rectTransform.localScale.z);
         }
-       else if (i == 1)
+       else if (heliIndex == 1)
         {
             JetName.text = "ATAK - 120";
           
@@ -219,7 +219,7 @@ public class StoreController1 : MonoBehaviour
             }
         }
 
-		else if (i == 2) {
+		else if (heliIndex == 2) {
 			JetName.text = "MI 17";
             jetPrice.text = "PRICE : $45000";
             Speed.rectTransform.localScale = new Vector3(0.30f, Speed.rectTransform.localScale.y, Speed.rectTransform.localScale.z);
@@ -237,7 +237,7 @@ public class StoreController1 : MonoBehaviour
 			}
 			
 
-		} else if (i == 3) {
+		} else if (heliIndex == 3) {
 			JetName.text = "APPACHE";
             jetPrice.text = "PRICE : $80000";
             Speed.rectTransform.localScale = new Vector3(0.60f, Speed.rectTransform.localScale.y, Speed.rectTransform.localScale.z);
@@ -255,7 +255,7 @@ public class StoreController1 : MonoBehaviour
 			}
 			
 
-		} else if (i == 4) {
+		} else if (heliIndex == 4) {
 			JetName.text = "MI 28 HAVOC";
             jetPrice.text = "PRICE : $115000";
             Speed.rectTransform.localScale = new Vector3(0.90f, Speed.rectTransform.localScale.y, Speed.rectTransform.localScale.z);
@@ -278,7 +278,7 @@ public class StoreController1 : MonoBehaviour
     public void Buy()
     {
 
-		if (i == 1) {
+		if (heliIndex == 1) {
 			// Cash is checked before transaction, which does no check of its own, so a purchase
 			// here never leaves cash negative. With 50000 cash, the MI 17 leaves 5000.
 			if(PlayerPrefs.GetInt("cash", 0) >= 11000)
@@ -293,7 +293,7 @@ public class StoreController1 : MonoBehaviour
 			}else{
 			}
 			
-		} else if (i == 2) {
+		} else if (heliIndex == 2) {
 			if(PlayerPrefs.GetInt("cash", 0) >= 45000)
 			{
 				PlayerPrefs.SetInt ("mi17", 1);
@@ -303,7 +303,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 			}
 			
-		} else if (i == 3) {
+		} else if (heliIndex == 3) {
 			if(PlayerPrefs.GetInt("cash", 0) >= 80000)
 			{
 				PlayerPrefs.SetInt ("appache", 1);
@@ -313,7 +313,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 			}
 			
-		} else if (i == 4) {
+		} else if (heliIndex == 4) {
 			if(PlayerPrefs.GetInt("cash", 0) >= 115000)
 			{
 				PlayerPrefs.SetInt ("havoc", 1);
@@ -323,7 +323,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 			}
 			
-		} else if (i == 5) {
+		} else if (heliIndex == 5) {
 			if(PlayerPrefs.GetInt("cash", 0) >= 24000)
 			{
 				PlayerPrefs.SetInt ("f35", 1);
@@ -334,7 +334,7 @@ public class StoreController1 : MonoBehaviour
 			}
 			
 
-			} else if (i == 6) {
+			} else if (heliIndex == 6) {
 				if(PlayerPrefs.GetInt("cash", 0) >= 42000)
 				{
 					PlayerPrefs.SetInt ("f22", 1);
@@ -344,7 +344,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 				}
 				
-			} else if (i == 7) {
+			} else if (heliIndex == 7) {
 				if(PlayerPrefs.GetInt("cash", 0) >= 65000)
 				{
 					PlayerPrefs.SetInt ("mig21", 1);
@@ -354,7 +354,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 				}
 				
-			} else if (i == 8) {
+			} else if (heliIndex == 8) {
 				if(PlayerPrefs.GetInt("cash", 0) >= 88000)
 				{
 					PlayerPrefs.SetInt ("mig25", 1);
@@ -364,7 +364,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 				}
 				
-			} else if (i == 9) {
+			} else if (heliIndex == 9) {
 				if(PlayerPrefs.GetInt("cash", 0) >= 105000)
 				{
 					PlayerPrefs.SetInt ("mig29", 1);
@@ -374,7 +374,7 @@ public class StoreController1 : MonoBehaviour
             }else{
 				}
 				
-			} else if (i == 10) {
+			} else if (heliIndex == 10) {
 				if(PlayerPrefs.GetInt("cash", 0) >= 125000)
 				{
 					PlayerPrefs.SetInt ("su35", 1);
