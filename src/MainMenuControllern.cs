@@ -13,7 +13,7 @@ public class MainMenuControllern : MonoBehaviour {
 	public Slider musicBar;
 	public AudioSource[] Soundaudio;
 	public float[] Soun;
-	private static  bool adck = false ;
+	private static  bool interstitialShown = false ;
 	public   Text DollarText;
 	public bool joyStick;
 	public Button joystickButton;
@@ -22,7 +22,7 @@ public class MainMenuControllern : MonoBehaviour {
 	public Button simpleButton;
 	public Sprite simpleButtonOn;
 	public Sprite simpleButtonOff;
-	private float musicVolumeTemp;
+	private float musicBaseVolume;
 	public GameObject Help;
 	public GameObject HelpButton;
 
@@ -40,8 +40,8 @@ public class MainMenuControllern : MonoBehaviour {
 			PlayerPrefs.SetFloat("music",1f);
 		}
 		
-		musicVolumeTemp = GameObject.Find("BGMusic").GetComponent<AudioSource>().volume;
-		GameObject.Find("BGMusic").GetComponent<AudioSource>().volume = musicVolumeTemp * PlayerPrefs.GetFloat("music");
+		musicBaseVolume = GameObject.Find("BGMusic").GetComponent<AudioSource>().volume;
+		GameObject.Find("BGMusic").GetComponent<AudioSource>().volume = musicBaseVolume * PlayerPrefs.GetFloat("music");
 		
 		// Soun must be at least as long as Soundaudio. It holds each source's unscaled volume, so
 		// later slider changes scale from the originals and don't compound.
@@ -141,17 +141,17 @@ public class MainMenuControllern : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// adck is static, so it survives scene reloads. The interstitial shows at most once per app
-	/// run, and only while "ads" is 0.
+	/// interstitialShown is static, so it survives scene reloads. The interstitial shows at most
+	/// once per app run, and only while "ads" is 0.
 	/// </summary>
 	public void play()
 		
-	{		if(adck == false && PlayerPrefs.GetInt("ads") == 0)
+	{		if(interstitialShown == false && PlayerPrefs.GetInt("ads") == 0)
 		{
 
 			AdsManager.Instance.ShowInterstitail();
 			AdsManager.Instance.hideBanner ();
-			adck = true;
+			interstitialShown = true;
 		}
 		AudioSource.PlayClipAtPoint(click,Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 		
@@ -241,7 +241,7 @@ public class MainMenuControllern : MonoBehaviour {
 		print (PlayerPrefs.GetFloat("sound"));
 		print (PlayerPrefs.GetFloat("music"));
 		PlayerPrefs.SetFloat("music",musicBar.value);
-		GameObject.Find("BGMusic").GetComponent<AudioSource>().volume = musicVolumeTemp * PlayerPrefs.GetFloat("music");
+		GameObject.Find("BGMusic").GetComponent<AudioSource>().volume = musicBaseVolume * PlayerPrefs.GetFloat("music");
 		
 	}
 public void ShowHelp () {

@@ -32,7 +32,7 @@ public class StoreController1 : MonoBehaviour
     public GameObject TopBar;
     public AudioSource[] Soundaudio;
     public float[] Soun;
-    private float musicVolumeTemp;
+    private float musicBaseVolume;
 
     private void Awake()
     {
@@ -42,9 +42,9 @@ public class StoreController1 : MonoBehaviour
         // The scene's own BGMusic volume is read before scaling, so the saved "music" value acts
         // as a factor on it; 0.8 with a saved 0.5 gives 0.4. An object named BGMusic must exist in
         // the scene.
-        musicVolumeTemp = GameObject.Find("BGMusic").GetComponent<AudioSource>().volume;
+        musicBaseVolume = GameObject.Find("BGMusic").GetComponent<AudioSource>().volume;
         print(PlayerPrefs.GetFloat("music"));
-        GameObject.Find("BGMusic").GetComponent<AudioSource>().volume = (musicVolumeTemp * PlayerPrefs.GetFloat("music"));
+        GameObject.Find("BGMusic").GetComponent<AudioSource>().volume = (musicBaseVolume * PlayerPrefs.GetFloat("music"));
 
         // Soun needs at least as many entries as Soundaudio. The base volumes are all captured
         // first, then scaled by the saved "sound" factor.

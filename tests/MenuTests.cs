@@ -84,7 +84,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void PlayShowsTheInterstitialOnlyOncePerRunAndWithoutRemovedAds()
     {
-        typeof(MainMenuControllern).GetField("adck", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(MainMenuControllern).GetField("interstitialShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         PlayerPrefs.SetInt("ads", 1);
         Open("NightMenuScene");
         Assert.DoesNotContain("ShowInterstitail", Output("click MenuController play"));
