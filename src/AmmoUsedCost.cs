@@ -5,7 +5,7 @@ public class AmmoUsedCost : MonoBehaviour
 
 	public int AmmoUsedPrice;
 	public int DestructionReward;
-	int temp;
+	int startCash;
 
 	// Use this for initialization
 
@@ -14,7 +14,7 @@ public class AmmoUsedCost : MonoBehaviour
 		this.AmmoUsedPrice = 0;
 		this.DestructionReward = 0;
 
-		temp = PlayerPrefs.GetInt("cash");
+		startCash = PlayerPrefs.GetInt("cash");
 
 	}
 
@@ -22,6 +22,6 @@ public class AmmoUsedCost : MonoBehaviour
 	void Update()
 	{
 		// Cash gained since Start; negative if saved cash drops below that baseline.
-		DestructionReward = PlayerPrefs.GetInt("cash") - temp;
+		DestructionReward = PlayerPrefs.GetInt("cash") - startCash;
 	}
 }

@@ -7,14 +7,14 @@ public class Turretfire : MonoBehaviour
 	public int Range;
 	public WeaponLauncher weapon;
 	public float delay;
-	float t;
+	float lastShotTime;
 	bool fire;
 	public string TargetTag;
 
 	// Use this for initialization
 	void Start ()
 	{
-		t = Time.time;
+		lastShotTime = Time.time;
 		if( TargetTag == string.Empty )
 		{
 			print(gameObject.name);
@@ -61,20 +61,19 @@ public class Turretfire : MonoBehaviour
 			// allow a shot.
 			if(distance < Range && fire)	
 			{//if target is within range and the raycast is colliding with it
-				Vector3 direction1 = (target.transform.position - transform.position).normalized;
-				float angle = Vector3.Dot (direction1, transform.forward);
+				float facing = Vector3.Dot (direction, transform.forward);
 				// Dot of two unit vectors above 0.9 means the target is within about 25 degrees of
 				// the turret's forward axis.
-				if (angle > 0.9f)
+				if (facing > 0.9f)
 				{//if target is withing fire cone
 					// Cooldown: with delay 2 and a last shot at t=10, firing resumes only once
 					// Time.time reaches 12.
-					if( !weapon || t + delay > Time.time )
+					if( !weapon || lastShotTime + delay > Time.time )
 					{
 						return;
 					}
 					weapon.Shoot();
-					t = Time.time;
+					lastShotTime = Time.time;
 				}// END if target in fire cone
 			}// END if target in range
 		}

@@ -1,12 +1,12 @@
 using UnityEngine;
 
 public class fuelControler : MonoBehaviour {
-	float t;
+	float startTime;
 	public float t1;
 	// Use this for initialization
 	void Start () {
 
-		t = Time.time;
+		startTime = Time.time;
 	
 
 	}
@@ -14,7 +14,7 @@ public class fuelControler : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// After t1 seconds from start, the game goes back to scene index 0.
-		if (t+ t1< Time.time) {
+		if (startTime+ t1< Time.time) {
 
 			Application.LoadLevel (0);
 				} 

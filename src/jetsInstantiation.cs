@@ -6,15 +6,15 @@ public class jetsInstantiation : MonoBehaviour {
 
 	public GameObject F16;
 	public GameObject carrier;
-	int i;
+	int spawned;
 	public int Quantity;
 
 	void Start ()
 	{
 
-		i = 0;
+		spawned = 0;
 		// First spawn after 2 seconds, then one every 40 seconds.
-		InvokeRepeating ("instan" ,2f,40f);
+		InvokeRepeating ("spawnJet" ,2f,40f);
 		
 
 	}
@@ -25,13 +25,13 @@ public class jetsInstantiation : MonoBehaviour {
 	
 	}
 
-	void instan ()
+	void spawnJet ()
 	{
-		// Stops spawning once Quantity jets exist; i is never reset.
-		if (i<Quantity) {
+		// Stops spawning once Quantity jets exist; spawned is never reset.
+		if (spawned<Quantity) {
 			// Jets appear within 2000 units horizontally and 400 to 600 units above the carrier.
 			Instantiate (F16, carrier.transform.position + new Vector3 (Random.Range (-2000, 2000), Random.Range (400, 600), Random.Range (-2000, 2000)), Quaternion.identity);
-			i++;
+			spawned++;
 		}
 	}
 }
