@@ -8,7 +8,7 @@ public class AccelerometerCalibrator
 {
     static Vector3 restingTilt;
 
-    public static void Calliberate()
+    public static void Calibrate()
     {
         restingTilt = Input.acceleration;
     }

@@ -214,7 +214,7 @@ public class GameHud : MonoBehaviour
             Time.timeScale = 1;
             //assigning variable....
             IsPaused = false;
-            AccelerometerCalibrator.Calliberate();
+            AccelerometerCalibrator.Calibrate();
             //to remove pause menu
             PauseMenu.SetActive(false);
             TopBar.SetActive(true);

@@ -7,7 +7,7 @@ public class MainMenuControllern : MonoBehaviour {
 	public GameObject quitdialog;
 	public GameObject Setting;
 	public GameObject Menu;
-	private bool Quit;
+	private bool quitDialogOpen;
 	public AudioClip click;
 	public Slider soundBar;
 	public Slider musicBar;
@@ -81,7 +81,7 @@ public class MainMenuControllern : MonoBehaviour {
 	void Start ()
 	
 	{
-		Quit=false;
+		quitDialogOpen=false;
 		AdsManager.Instance.showBanner ();
 	}
 	
@@ -110,8 +110,8 @@ public class MainMenuControllern : MonoBehaviour {
 			else{
 			// Escape toggles the quit dialog, so a second press closes it. Dissmissquit clears the
 			// flag so the next press opens it again.
-			Quit = !Quit;
-			if(Quit == true )
+			quitDialogOpen = !quitDialogOpen;
+			if(quitDialogOpen == true )
 			
 			{
 				quitdialog.SetActive(true);
@@ -164,7 +164,7 @@ public class MainMenuControllern : MonoBehaviour {
 	public void Dissmissquit() {
 		
 		AudioSource.PlayClipAtPoint(click,Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
-		Quit = false;
+		quitDialogOpen = false;
 		quitdialog.SetActive(false);
 		Menu.SetActive(true);
 		
