@@ -17,7 +17,7 @@ public class GameHud : MonoBehaviour
     public GameObject GMissileBundle;
     public GameObject BoostBundle;
     public int guidedMissileNum = 0;
-    private float t;
+    private float startTime;
     private bool failScheduled = false;
 	public GameObject CrosshairObject;
 	public GameObject Player;
@@ -43,7 +43,7 @@ public class GameHud : MonoBehaviour
         MComp = false;
         MFail = false;
         IsPaused = false;
-        t = Time.time;
+        startTime = Time.time;
 
         GuidedMissile = Player.GetComponentInChildren<WeaponLauncher>();
         // This adds the saved guided missile count and guidedMissileNum to the launcher's own
